@@ -1,0 +1,6 @@
+namespace Galdelin.Controls
+{
+    public class ControlsInfo
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Galdelin.Framework
+{
+    public class Class1
+    {
+    }
+}

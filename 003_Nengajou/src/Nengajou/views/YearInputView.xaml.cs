@@ -1,0 +1,25 @@
+using System.Windows;
+using System.Windows.Controls;
+using Galdelin.Framework.FileOperators;
+using Galdelin.Nengajou.Models.Contents;
+using Galdelin.Framework.Models;
+using Galdelin.Nengajou.Commands;
+using Galdelin.Nengajou.ObserverPattern.Notifiers;
+using Galdelin.Framework;
+using Galdelin.Nengajou.ViewModels;
+using Galdelin.Nengajou.Models.DataBases;
+
+namespace Galdelin.Nengajou.Views
+{
+    /// <summary>
+    /// YearInputView.xaml の相互作用ロジック
+    /// </summary>
+    public partial class YearInputView : UserControl
+    {
+
+        public YearInputView()
+        {
+            InitializeComponent();
+        }
+    }
+}

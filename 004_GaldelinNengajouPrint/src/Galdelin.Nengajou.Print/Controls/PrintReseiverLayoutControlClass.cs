@@ -1,0 +1,169 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml.Linq;
+using System.IO;
+using System.Windows.Forms;
+using System.Drawing.Printing;
+using System.Drawing;
+
+using Galdelin.Nengajou.Models.DataBases;
+using Galdelin.Nengajou.Print.Color;
+using Galdelin.Nengajou.Print.Models.ContentModels;
+
+namespace Galdelin.Nengajou.Print.Controls
+{
+    public class PrintReseiverLayoutControlClass
+    {
+        int ReseiverLayoutCount = 0;
+
+        String textAll = null;
+        IEnumerable<XElement> query;
+        XElement innerElem;
+
+        XElement doc = null;
+        private string PrintPaperName = "ﾊｶﾞｷ 100 x 148 mm"; // 印刷ビューアでの2行目としての名称（「A4」など）
+        private int pageCount;
+        private int currentPageCount;
+        private ComboBox comboBoxFontSize;                              // フォントサイズ値
+        private ComboBox comboBoxMargin;                                // Margin値
+
+        public void initComboBoxFontSizeItems(ComboBox comboBox)
+        {
+            comboBoxFontSize = comboBox;
+            comboBox.Items.Add(4);
+            comboBox.Items.Add(2);
+            comboBox.Items.Add(0);
+            comboBox.Items.Add(-2);
+            comboBox.Items.Add(-4);
+            comboBox.SelectedItem = 0;
+        }
+
+        public void initComboBoxMargineItems(ComboBox comboBox)
+        {
+            comboBoxMargin = comboBox;
+            comboBox.Items.Add(10);
+            comboBox.Items.Add(5);
+            comboBox.Items.Add(0);
+            comboBox.Items.Add(-5);
+            comboBox.Items.Add(-10);
+            comboBox.SelectedItem = -10;
+        }
+
+        public void readAndPreviewReseiverLayout(object sender, EventArgs e)
+        {
+            try
+            {
+                this.ReseiverLayoutCount = 0;
+                PrintDocument pd = new PrintDocument();
+                PrintPreviewDialog dlg = new PrintPreviewDialog();
+                dlg.Document = pd;
+                pd.DefaultPageSettings.PaperSize = this.getPaperSize(pd, this.PrintPaperName);
+
+                // xmlファイルを読み、
+                textAll = File.ReadAllText(FilePathDataBase.getPrintoutReseiverLayoutFilePath());
+                doc = XElement.Parse(textAll);
+
+                query = from n in doc.Descendants(ReseiverLayoutInfoTable.PrintDataTableName)
+                        select n;
+                pageCount = query.Count();
+                this.currentPageCount = 0;
+
+                if (pageCount >= 1)
+                {
+                    pd.PrintPage += new PrintPageEventHandler(this.pd_PrintPageReseiverLayout);
+                }
+                
+                dlg.ShowDialog();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.ToString());
+                Console.WriteLine(ex.ToString());
+            }
+        }
+
+        private void pd_PrintPageReseiverLayout(object sender, PrintPageEventArgs e)
+        {
+            try
+            {
+                XElement elem = query.ElementAt(this.currentPageCount);
+                List<LabelContentModel> printLabelModelList = new List<LabelContentModel>();
+
+                if (elem.HasElements == true)
+                {
+                    foreach (var elm in elem.Elements(ReseiverLayoutInfoTable.label))
+                    {
+                        this.innerElem = elm;
+                        this.buildLabelModelInfo(elm, printLabelModelList);
+                    }
+                }
+
+                foreach (var labelModel in printLabelModelList)
+                {
+                    StringFormat drawFormat = new StringFormat();
+                    drawFormat.FormatFlags = StringFormatFlags.DirectionVertical;
+                    e.Graphics.DrawString(labelModel.Value,
+                                new Font(labelModel.FontFamily,
+                                    int.Parse(labelModel.FontSize) + (int)this.comboBoxFontSize.SelectedItem),
+                                ColorExchangeClass.exchangeAsColor(labelModel.FontColor),
+                                float.Parse(labelModel.X) + (int)this.comboBoxMargin.SelectedItem,
+                                float.Parse(labelModel.Y) + (int)this.comboBoxMargin.SelectedItem,
+                                drawFormat);
+                }
+
+                // ページ数繰り返し
+                if (this.currentPageCount != this.pageCount - 1)
+                {
+                    e.HasMorePages = true;
+                    this.currentPageCount += 1;
+                }
+                else
+                {
+                    e.HasMorePages = false;
+                    this.currentPageCount = 0;
+                }
+            }
+            catch (Exception)
+            {
+                e.HasMorePages = false;
+                MessageBox.Show("印刷処理時にエラーが発生しました。");
+            }
+        }
+
+        // 指定したキーワード（String）を含む名称の用紙サイズを取得する
+        public PaperSize getPaperSize(PrintDocument pd, String partOfPaperName)
+        {
+            for (int i = 0; i < pd.PrinterSettings.PaperSizes.Count; i++)
+            {
+                if (pd.PrinterSettings.PaperSizes[i].PaperName.Contains(partOfPaperName))
+                {
+                    return pd.PrinterSettings.PaperSizes[i];
+                }
+            }
+            throw new Exception("用紙サイズ指定時にエラーが発生しました。プリンタ周りの設定を確認してみて下さい。");
+        }
+
+        // ラベル用のオブジェクトを組み立てる
+        protected void buildLabelModelInfo(XElement elm,  List<LabelContentModel> modelList)
+        {
+            try
+            {
+                LabelContentModel model = new LabelContentModel();
+                model.FontSize = elm.Element(ReseiverLayoutInfoTable.label_FontSize).Value;
+                model.FontFamily = elm.Element(ReseiverLayoutInfoTable.label_FontFamily).Value;
+                model.FontColor = elm.Element(ReseiverLayoutInfoTable.label_FontColor).Value;
+                model.X = elm.Element(ReseiverLayoutInfoTable.label_X).Value;
+                model.Y = elm.Element(ReseiverLayoutInfoTable.label_Y).Value;
+                model.Width = elm.Element(ReseiverLayoutInfoTable.label_Width).Value;
+                model.Height = elm.Element(ReseiverLayoutInfoTable.label_Height).Value;
+                model.Value = elm.Element(ReseiverLayoutInfoTable.label_Value).Value;
+                modelList.Add(model);
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine(e.ToString());
+            }
+        }
+    }
+}
