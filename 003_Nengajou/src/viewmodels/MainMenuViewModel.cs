@@ -10,7 +10,6 @@ using Galdelin.Nengajou.ObserverPattern.Subjects;
 using Galdelin.Nengajou.Models.Contents;
 using Galdelin.Nengajou.Views;
 using Galdelin.Framework.ViewModels;
-using Galdelin.Framework.ModelAndUtils;
 using Galdelin.Nengajou.Views.LayoutListViewItems;
 using Galdelin.Nengajou.ViewModels.LayoutListViewItems;
 using System.Windows.Media;

@@ -1,7 +1,6 @@
 using Galdelin.Framework.Commands;
 using Galdelin.Framework.ObserverPattern.Observers;
 using Galdelin.Framework.ViewModels;
-using Galdelin.Framework.Views;
 using Galdelin.Nengajou.Models.Contents;
 using Galdelin.Nengajou.ObserverPattern.Observers;
 using Galdelin.Nengajou.ObserverPattern.Subjects;

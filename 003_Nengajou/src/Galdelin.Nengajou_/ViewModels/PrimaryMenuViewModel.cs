@@ -1,14 +1,11 @@
 using Galdelin.Framework.ObserverPattern.Subjects;
 using Galdelin.Framework.Thread;
 using Galdelin.Framework.ViewModels;
-using Galdelin.Nengajou.Enums.Element;
 using Galdelin.Nengajou.Models.Contents;
 using Galdelin.Nengajou.ObserverPattern.Observers;
 using Galdelin.Nengajou.ObserverPattern.Subjects;
 using Galdelin.Nengajou.Properties;
-using Galdelin.Nengajou.Route;
 using Galdelin.Nengajou.Views;
-using Galdelin.Nengajou.Views.Elements;
 using System;
 using System.Collections.Generic;
 using System.Windows.Controls;

@@ -1,8 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using Galdelin.Nengajou.Printer.Utils.InnerCanvasUtils;
-using Galdelin.Nengajou.Printer.Utils.InnerCanvasUtils.StateModels;
 
 namespace Galdelin.Nengajou.Models.InnerCanvasStateModels
 {

@@ -10,7 +10,7 @@ using System.Xml.Linq;
 using System.Xml;
 using Galdelin.Nengajou.Models.DataBases;
 using Galdelin.Nengajou.Models.Contents;
-using Galdelin.Framework.Date;
+using Galdelin.Framework.Utils;
 
 namespace Galdelin.Nengajou.ObserverPattern.Observers {
     public class UpdateYearDataSourceObserver : Galdelin.Framework.ObserverPattern.Observers.IObserver {
@@ -46,7 +46,7 @@ namespace Galdelin.Nengajou.ObserverPattern.Observers {
                                             new XElement(YearInfoTable.Id, insertModel.Id),
                                             new XElement(YearInfoTable.Enable, insertModel.Enable.ToString()),
                                             new XElement(YearInfoTable.Value, insertModel.Value),
-                                            new XElement(YearInfoTable.Eto,HDateEtoUtil.getEto(Int32.Parse(insertModel.Value)))
+                                            new XElement(YearInfoTable.Eto,DateUtil.GetEto(insertModel.Value))
                                             ));
 
                     if (lastId < Int32.Parse(insertModel.Id))
@@ -58,7 +58,7 @@ namespace Galdelin.Nengajou.ObserverPattern.Observers {
                                         new XElement(YearInfoTable.Id, (lastId + 1).ToString()),
                                         new XElement(YearInfoTable.Enable, true.ToString()),
                                         new XElement(YearInfoTable.Value, yearInfo.Value),
-                                        new XElement(YearInfoTable.Eto, HDateEtoUtil.getEto(Int32.Parse(yearInfo.Value)))
+                                        new XElement(YearInfoTable.Eto, DateUtil.GetEto(yearInfo.Value))
                                         ));
                 }
 

@@ -1,9 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
-using Galdelin.Framework.FileOperators;
 using Galdelin.Nengajou.Models.Contents;
 using Galdelin.Framework.Models;
-using Galdelin.Nengajou.ObserverPattern.Notifiers;
 using Galdelin.Framework;
 using Galdelin.Nengajou.ViewModels;
 using Galdelin.Nengajou.Models.DataBases;

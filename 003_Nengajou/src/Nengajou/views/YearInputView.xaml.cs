@@ -1,10 +1,8 @@
 using System.Windows;
 using System.Windows.Controls;
-using Galdelin.Framework.FileOperators;
 using Galdelin.Nengajou.Models.Contents;
 using Galdelin.Framework.Models;
 using Galdelin.Nengajou.Commands;
-using Galdelin.Nengajou.ObserverPattern.Notifiers;
 using Galdelin.Framework;
 using Galdelin.Nengajou.ViewModels;
 using Galdelin.Nengajou.Models.DataBases;

@@ -8,7 +8,6 @@ using Galdelin.Nengajou.ObserverPattern.Subjects;
 using Galdelin.Nengajou.Models.Contents;
 using Galdelin.Framework.ViewModels;
 using Galdelin.Framework.ObserverPattern.Subjects;
-using Galdelin.Nengajou.ObserverPattern.Models.DBObservers;
 using Galdelin.Nengajou.Models.DataBases;
 
 namespace Galdelin.Nengajou.ObserverPattern.Observers
@@ -46,6 +45,14 @@ namespace Galdelin.Nengajou.ObserverPattern.Observers
             {
                 Console.WriteLine(ex.ToString());
             }
+        }
+
+        public void setRefViewModel(AViewModel vm)
+        {
+        }
+
+        public void reflectUi(System.Collections.Generic.List<Action> dispatchActionList)
+        {
         }
     }
 }

@@ -9,12 +9,9 @@ using Galdelin.Nengajou.ObserverPattern.Subjects;
 using Galdelin.Nengajou.Models.Contents;
 using Galdelin.Framework.ViewModels;
 using Galdelin.Framework.ObserverPattern.Subjects;
-using Galdelin.Nengajou.ObserverPattern.Models.DBObservers;
 using Galdelin.Nengajou.Models.DataBases;
 using Galdelin.Nengajou.Views.LayoutListViewItems;
 using Galdelin.Nengajou.ViewModels.LayoutListViewItems;
-using Galdelin.Nengajou.ViewModels.Utils;
-using Galdelin.Framework.ViewModels.Mediators;
 
 namespace Galdelin.Nengajou.ObserverPattern.Observers
 {
@@ -64,6 +61,14 @@ namespace Galdelin.Nengajou.ObserverPattern.Observers
             {
                 Console.WriteLine(ex.ToString());
             }
+        }
+
+        public void setRefViewModel(AViewModel vm)
+        {
+        }
+
+        public void reflectUi(List<Action> dispatchActionList)
+        {
         }
     }
 }

@@ -1,5 +1,5 @@
 namespace Galdelin.Nengajou.Models.DataBases {
-    using Galdelin.Framework.Date;
+    using Galdelin.Framework.Utils;
     using System;
     using System.IO;
     using System.Text;
@@ -112,7 +112,7 @@ namespace Galdelin.Nengajou.Models.DataBases {
                             new XElement(YearInfoTable.Id, "1"),
                             new XElement(YearInfoTable.Enable, "True"),
                             new XElement(YearInfoTable.Value, (DateTime.Today.Year + 1).ToString("0000")),
-                            new XElement(YearInfoTable.Eto, HDateEtoUtil.getEto((DateTime.Today.Year + 1)))
+                            new XElement(YearInfoTable.Eto, DateUtil.GetEto((DateTime.Today.Year + 1).ToString()))
                         )
                      )
                 );

@@ -1,4 +1,3 @@
-using Galdelin.Nengajou.Enums.Element;
 using Galdelin.Nengajou.ObserverPattern.Subjects;
 using Galdelin.Nengajou.ViewModels;
 

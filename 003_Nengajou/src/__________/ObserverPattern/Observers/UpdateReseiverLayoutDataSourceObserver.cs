@@ -1,7 +1,6 @@
 using System;
 using Galdelin.Framework.ObserverPattern.Observers;
 using Galdelin.Nengajou.ObserverPattern.Subjects;
-using Galdelin.Nengajou.Models.Clocks;
 using System.Xml.Linq;
 using Galdelin.Nengajou.Models.DataBases;
 using System.Collections.Generic;

@@ -6,7 +6,6 @@ using Galdelin.Framework.ObserverPattern.Observers;
 using Galdelin.Framework.ObserverPattern.Subjects;
 using Galdelin.Nengajou.Models.DataBases;
 using System.IO;
-using Galdelin.Nengajou.Models.Clocks;
 using Galdelin.Nengajou.Models.Contents;
 using System.Windows;
 

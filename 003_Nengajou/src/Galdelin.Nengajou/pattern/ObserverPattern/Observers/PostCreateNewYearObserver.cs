@@ -15,7 +15,7 @@ namespace Galdelin.Nengajou.ObserverPattern.Observers
       try
       {
         XDocument xDocGroup = XDocument.Load( FilePathDataBase.getGroupFilePath() );
-        XDocument xDocPersonal = XDocument.Load( FilePathDataBase.getPersonalFilePath() );
+        XDocument xDocPersonal = XDocument.Load( FilePathDataBase.getOtherPersonalFilePath() );
         XDocument xDocMyPersonal = XDocument.Load( FilePathDataBase.getMyPersonalFilePath() );
 
         XElement startElement;

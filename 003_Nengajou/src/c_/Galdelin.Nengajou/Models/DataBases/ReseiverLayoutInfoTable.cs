@@ -1,5 +1,4 @@
 using System.Xml.Linq;
-using Galdelin.Framework.Models.DataBases;
 
 namespace Galdelin.Nengajou.Models.DataBases
 {

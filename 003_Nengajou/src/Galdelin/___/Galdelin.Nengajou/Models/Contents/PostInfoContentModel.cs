@@ -7,10 +7,6 @@ using Galdelin.Nengajou.Models.DataBases;
 using Galdelin.Nengajou.ObserverPattern.Observers;
 using Galdelin.Nengajou.ObserverPattern.Subjects;
 using Galdelin.Nengajou.Views;
-using Galdelin.Nengajou.Views.Extentions;
-using Galdelin.Nengajou.Views.MainContainerViewItems;
-using Galdelin.Nengajou.Views.PostViewItems;
-using Galdelin.Nengajou.Views.PreviewItems;
 using System.Windows;
 using System.Windows.Controls;
 

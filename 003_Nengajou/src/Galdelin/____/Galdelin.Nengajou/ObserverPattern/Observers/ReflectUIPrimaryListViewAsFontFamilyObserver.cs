@@ -5,7 +5,6 @@ using Galdelin.Nengajou.Models.Contents;
 using Galdelin.Nengajou.Models.DataBases;
 using Galdelin.Nengajou.ObserverPattern.Subjects;
 using Galdelin.Nengajou.Views;
-using Galdelin.Nengajou.Views.Extentions;
 using System;
 using System.Collections.Generic;
 using System.Windows;

@@ -1,0 +1,9 @@
+namespace Galdelin.Nengajou.Models.Contents
+{
+    /// <summary>
+    /// コンテンツモデルを表すマーカーインターフェースです。
+    /// </summary>
+    public interface IContentModel
+    {
+    }
+}
