@@ -20,7 +20,7 @@ namespace Galdelin.Nengajou.ViewModels
     public class OtherPersonalInputViewModel :
         AViewModel
     {
-        private TextBox targetNPFTextBox;
+        private object targetNPFTextBox; // TextBox: object so that the class loads where WPF is absent (tests under Mono)
 
         public OtherPersonalInputViewModel()
         {
@@ -211,10 +211,10 @@ namespace Galdelin.Nengajou.ViewModels
             }
 
             var myView = this.View as OtherPersonalInputView;
-            this.targetNPFTextBox.Text = m.SelectedItem.ToString();
+            (this.targetNPFTextBox as TextBox).Text = m.SelectedItem.ToString();
             myView.popupNPF.IsOpen = false;
             m.SelectedItem = null;
-            this.targetNPFTextBox.Focus();
+            (this.targetNPFTextBox as TextBox).Focus();
         }
 
         public void onSenderPopUpButtonClicked(object sender, EventArgs e)
