@@ -565,7 +565,7 @@ namespace Galdelin.Nengajou.ViewModels
                     //// =========================
                     (this.View as IllustLayoutView).canvas1.Children.Add(newIllust);
                     this.IllustLayoutInfo.IllustDictionary.Add(newIllust.Name, newIllust);
-                    Canvas.SetTop(newIllust, 1);
+                    Canvas.SetLeft(newIllust, 1);
                     Canvas.SetTop(newIllust, 1);
                     //// =========================
 
@@ -615,7 +615,7 @@ namespace Galdelin.Nengajou.ViewModels
                     //// =========================
                     (this.View as IllustLayoutView).canvas1.Children.Add(newLabel);
                     this.IllustLayoutInfo.LabelDictionary.Add(newLabel.Name, newLabel);
-                    Canvas.SetTop(newLabel, 1);
+                    Canvas.SetLeft(newLabel, 1);
                     Canvas.SetTop(newLabel, 1);
                     //// =========================
 
