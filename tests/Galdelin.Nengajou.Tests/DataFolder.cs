@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Runtime.InteropServices;
+using System.Xml.Linq;
 using Galdelin.Nengajou.Models.DataBases;
 using Xunit;
 
@@ -36,6 +37,17 @@ namespace Galdelin.Nengajou.Tests
                 Directory.CreateDirectory(Path.GetDirectoryName(link));
                 symlink(path, link);
             }
+        }
+
+        /// <summary>Adds to a data file a copy of its first entry, with the given element values changed.</summary>
+        protected static void AddCopyOfFirst(string file, string entry, params string[] namesAndValues)
+        {
+            XDocument doc = XDocument.Load(file);
+            XElement copy = new XElement(doc.Root.Element(entry));
+            for (int i = 0; i < namesAndValues.Length; i += 2)
+                copy.SetElementValue(namesAndValues[i], namesAndValues[i + 1]);
+            doc.Root.Add(copy);
+            doc.Save(file);
         }
 
         public void Dispose()

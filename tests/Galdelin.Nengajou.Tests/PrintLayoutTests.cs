@@ -25,12 +25,7 @@ namespace Galdelin.Nengajou.Tests
         [Fact]
         public void ReseiverLayoutForPrintValuesEachEnabledRecipientsLabels()
         {
-            XDocument people = XDocument.Load(FilePathDataBase.getOtherPersonalFilePath());
-            XElement disabled = new XElement(people.Root.Element("PERSON"));
-            disabled.SetElementValue("ID", "2");
-            disabled.SetElementValue("ENABLE", "False");
-            people.Root.Add(disabled);
-            people.Save(FilePathDataBase.getOtherPersonalFilePath());
+            AddCopyOfFirst(FilePathDataBase.getOtherPersonalFilePath(), "PERSON", "ID", "2", "ENABLE", "False");
             XDocument layouts = XDocument.Load(FilePathDataBase.getReseiverLayoutFilePath());
             layouts.Root.Element("RESEIVER_LAYOUT").Add(new XElement("LBL", new XElement("NAME", "LBL_UNKNOWN"), new XElement("X", "1")));
             layouts.Save(FilePathDataBase.getReseiverLayoutFilePath());
@@ -52,12 +47,7 @@ namespace Galdelin.Nengajou.Tests
         [Fact]
         public void IllustLayoutForPrintTakesTheChosenYearOnly()
         {
-            XDocument layouts = XDocument.Load(FilePathDataBase.getIllustLayoutFilePath());
-            XElement other = new XElement(layouts.Root.Element("ILLUST_LAYOUT"));
-            other.SetElementValue("ID", "2");
-            other.SetElementValue("YEAR", "2001");
-            layouts.Root.Add(other);
-            layouts.Save(FilePathDataBase.getIllustLayoutFilePath());
+            AddCopyOfFirst(FilePathDataBase.getIllustLayoutFilePath(), "ILLUST_LAYOUT", "ID", "2", "YEAR", "2001");
 
             popup.CreatePrintLayoutInfo.LayoutYear = (DateTime.Today.Year + 1).ToString();
             Assert.True(popup.CreatePrintLayoutInfo.Command.CanExecute(null));

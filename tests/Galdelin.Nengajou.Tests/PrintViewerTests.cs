@@ -117,11 +117,7 @@ namespace Galdelin.Nengajou.Tests
         public void AddressSidePreviewsOnePostcardPerRecipient()
         {
             new MainWindowViewModel().initAppDataSourceSetting();
-            var others = XDocument.Load(FilePathDataBase.getOtherPersonalFilePath());
-            var second = new XElement(others.Root.Element("PERSON"));
-            second.Element("ID").Value = "2";
-            others.Root.Add(second);
-            others.Save(FilePathDataBase.getOtherPersonalFilePath());
+            AddCopyOfFirst(FilePathDataBase.getOtherPersonalFilePath(), "PERSON", "ID", "2");
             new CreatePrintLayoutViewModel().onReseiverLayoutForPrintButtonClicked();
 
             var messages = Run(form => Click(form, "button1"));
