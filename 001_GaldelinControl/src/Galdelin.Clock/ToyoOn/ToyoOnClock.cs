@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Controls;
+using System.Windows.Media;
 using System.Windows.Threading;
 
 namespace Galdelin.Clock.ToyoOn
@@ -14,6 +15,7 @@ namespace Galdelin.Clock.ToyoOn
         public ToyoOnClock()
         {
             this.FontSize = 24;
+            this.Background = Brushes.White;
             this.showNow();
             timer_.Interval = TimeSpan.FromSeconds(1);
             timer_.Tick += (sender, e) => this.showNow();
