@@ -1,7 +1,9 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using Galdelin.Framework.DataClient.Model;
 using Galdelin.Framework.Thread;
 using Galdelin.Framework.Utils;
 using Xunit;
@@ -62,6 +64,25 @@ namespace Galdelin.Nengajou.Tests
             Assert.Equal(new Size(10, 5), ReSizeImageUtil.reSizeImage(image, 0.25).Size);
             Assert.Equal(new Size(30, 15), ReSizeImageUtil.reSizeImageMinLengthLimited(image, 30, 30).Size);
             Assert.Equal(new Size(60, 30), ReSizeImageUtil.reSizeImageMaxLengthLimited(image, 30, 30).Size);
+        }
+
+        private class Content : BaseContentModel
+        {
+            protected override void onBasePropertyChanged(string propertyName, object oldValue, object newValue) { }
+            public override List<AbsoluteDataResult> IsAbsoluteData() { return null; }
+            public override IContentModel DeepCopy() { return this; }
+        }
+
+        [Fact]
+        public void ContentModelReadsIdAndEnableInUpperCaseAndUnsetAsNull()
+        {
+            var model = new Content();
+            Assert.Null(model.Id);
+            Assert.Null(model.Enable);
+
+            model.Id = "a1";
+            model.Enable = "true";
+            Assert.Equal("A1 TRUE", model.Id + " " + model.Enable);
         }
 
         [Fact]

@@ -70,6 +70,7 @@ namespace Galdelin.Framework.Utils
 
                 MemoryStream memoryStream = new MemoryStream(buffer, 0, buffer.Length);
                 memoryStream.Write(buffer, 0, buffer.Length);
+                memoryStream.Position = 0;
 
                 Image imageTemp = Image.FromStream(memoryStream, true);
 

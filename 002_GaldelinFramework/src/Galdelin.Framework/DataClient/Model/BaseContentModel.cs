@@ -12,7 +12,7 @@ namespace Galdelin.Framework.DataClient.Model
         {
             get
             {
-                return id_.ToUpper();
+                return id_?.ToUpper();
             }
             set
             {
@@ -30,7 +30,7 @@ namespace Galdelin.Framework.DataClient.Model
         {
             get
             {
-                return enable_.ToUpper();
+                return enable_?.ToUpper();
             }
             set
             {
