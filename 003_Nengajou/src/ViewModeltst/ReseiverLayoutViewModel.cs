@@ -311,6 +311,7 @@ namespace Galdelin.Nengajou.ViewModels
             } catch (Exception e) {
                 //エラー時はログ出力
                 Console.WriteLine(e.ToString());
+                MessageBox.Show(e.Message);
             }
         }
 

@@ -48,7 +48,7 @@ namespace Galdelin.Nengajou.ViewModels
                     try
                     {
                         ReseiverLayoutItemView listviewitem = selectedItem as ReseiverLayoutItemView;
-                        LayoutItemViewModel itemvm = listviewitem.DataContext as LayoutItemViewModel;
+                        LayoutItemViewModel itemvm = listviewitem?.DataContext as LayoutItemViewModel;
                         ReseiverLayoutView reseiverLayoutView = reseiverLayoutVM.View as ReseiverLayoutView;
 
                         if(itemvm == null || null == itemvm.LayoutElement  )
@@ -113,7 +113,7 @@ namespace Galdelin.Nengajou.ViewModels
                     try
                     {
                         ReseiverLayoutItemView listviewitem = selectedItem as ReseiverLayoutItemView;
-                        LayoutItemViewModel itemvm = listviewitem.DataContext as LayoutItemViewModel;
+                        LayoutItemViewModel itemvm = listviewitem?.DataContext as LayoutItemViewModel;
                         IllustLayoutView illustLayoutview = illustLayoutVM.View as IllustLayoutView;
 
                         if (itemvm == null || null == itemvm.LayoutElement)

@@ -91,19 +91,20 @@ namespace Galdelin.Nengajou.ObserverPattern.Observers {
 
                 
 
-                XmlTextWriter ytw = new XmlTextWriter(FilePathDataBase.getIllustLayoutFilePath(), Encoding.UTF8);
+                using (XmlTextWriter ytw = new XmlTextWriter(FilePathDataBase.getIllustLayoutFilePath(), Encoding.UTF8)) {
 
-                ytw.Formatting = Formatting.Indented;
+                    ytw.Formatting = Formatting.Indented;
 
-                LayoutDataSource.WriteTo(ytw);
+                    LayoutDataSource.WriteTo(ytw);
 
-                ytw.Close();
+                }
 
                 LayoutDataSource = null;
 
             }
             catch (Exception ex) {
                 Console.WriteLine(ex.ToString());
+                throw;
             }
         }
 

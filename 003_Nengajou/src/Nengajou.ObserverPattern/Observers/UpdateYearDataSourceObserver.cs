@@ -65,19 +65,20 @@ namespace Galdelin.Nengajou.ObserverPattern.Observers {
 
                 yearInfoDataSource.Add(dataSetElement);
 
-                XmlTextWriter ytw = new XmlTextWriter(FilePathDataBase.getYearFilePath(), Encoding.UTF8);
+                using (XmlTextWriter ytw = new XmlTextWriter(FilePathDataBase.getYearFilePath(), Encoding.UTF8)) {
 
-                ytw.Formatting = Formatting.Indented;
+                    ytw.Formatting = Formatting.Indented;
 
-                yearInfoDataSource.WriteTo(ytw);
+                    yearInfoDataSource.WriteTo(ytw);
 
-                ytw.Close();
+                }
 
                 yearInfoDataSource = null;
 
             }
             catch (Exception ex) {
                 Console.WriteLine(ex.ToString());
+                throw;
             }
         }
 

@@ -661,7 +661,7 @@ namespace Galdelin.Nengajou.ViewModels
             double paramW = illust.Source.Width / 390;
             double paramH = illust.Source.Height / 580;
 
-            if (paramW > paramH && paramW > 1)
+            if (paramW >= paramH && paramW > 1)
             {
                 illust.Width = illust.Source.Width / (paramW + 0.1);
                 illust.Height = illust.Source.Height / (paramW + 0.1);
@@ -739,7 +739,7 @@ namespace Galdelin.Nengajou.ViewModels
             {
                 OpenFileDialog ofd = new OpenFileDialog();
                 ofd.InitialDirectory = System.Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-                ofd.FileName = "jpgファイル(*.jpg)|*.jpg";
+                ofd.Filter = "jpgファイル(*.jpg)|*.jpg";
                 //ダイアログのタイトルを指定する
                 ofd.Title = "jpg, gif, png 形式のファイルを選択してください。";
                 ofd.FileName = "";
@@ -752,7 +752,8 @@ namespace Galdelin.Nengajou.ViewModels
                     string skPath = ofd.FileName;
                     string nePath = FilePathDataBase.getIllustDirectoryPath() + "\\" + ofd.SafeFileName;
 
-                    File.Copy(skPath, nePath, true);
+                    if (!skPath.Equals(nePath, StringComparison.OrdinalIgnoreCase))
+                        File.Copy(skPath, nePath, true);
                     IllustLayoutInfo.SelectedIllust.Source =
                         new BitmapImage(new Uri(nePath));
 
@@ -762,9 +763,12 @@ namespace Galdelin.Nengajou.ViewModels
             catch (Exception e)
             {
                 Console.WriteLine(e.ToString());
+                MessageBox.Show(e.Message);
             }
-
-            Directory.SetCurrentDirectory(tmp);
+            finally
+            {
+                Directory.SetCurrentDirectory(tmp);
+            }
         }
 
         /// <summary>
@@ -813,6 +817,7 @@ namespace Galdelin.Nengajou.ViewModels
             catch (Exception e)
             {
                 Console.WriteLine(e.ToString());
+                MessageBox.Show(e.Message);
             }
         }
 

@@ -333,18 +333,20 @@ namespace Galdelin.Nengajou.Models.DataBases {
         public static void createDefaultIllust() {
             try {
                 //Bitmapを作成
-                Bitmap bmp = new Bitmap(300, 200);
+                using (Bitmap bmp = new Bitmap(300, 200))
                 //BitmapからGraphicsオブジェクトを作成
-                Graphics g = Graphics.FromImage(bmp);
-                //背景を薄緑色で塗りつぶす
-                g.Clear(System.Drawing.Color.LightGreen);
+                using (Graphics g = Graphics.FromImage(bmp))
+                using (System.Drawing.Font font = new System.Drawing.Font(new System.Drawing.FontFamily("ＭＳ Ｐ明朝"), 40)) {
+                    //背景を薄緑色で塗りつぶす
+                    g.Clear(System.Drawing.Color.LightGreen);
                 
-                //文字列の前景色、フォント、位置を指定して文字列を描画
-                g.DrawString("No Image !", new System.Drawing.Font(new System.Drawing.FontFamily("ＭＳ Ｐ明朝"), 40)
-                    , System.Drawing.Brushes.Green, new System.Drawing.Point(20, 70));
+                    //文字列の前景色、フォント、位置を指定して文字列を描画
+                    g.DrawString("No Image !", font
+                        , System.Drawing.Brushes.Green, new System.Drawing.Point(20, 70));
 
-                //イラストファイルのパスに保存
-                bmp.Save(FilePathDataBase.getIllustFileFilePath());
+                    //イラストファイルのパスに保存
+                    bmp.Save(FilePathDataBase.getIllustFileFilePath());
+                }
             } catch(Exception e) {
                 System.Console.Write(e.ToString());
             }

@@ -34,10 +34,11 @@ namespace Galdelin.Nengajou.ObserverPattern.Observers
                 }
 
                 myLayoutDataSource.Add(PrintDataSet);
-                XmlTextWriter xtw = new XmlTextWriter(FilePathDataBase.getPrintoutIllustLayoutFilePath(), Encoding.UTF8);
-                xtw.Formatting = Formatting.Indented;
-                myLayoutDataSource.WriteTo(xtw);
-                xtw.Close();
+                using (XmlTextWriter xtw = new XmlTextWriter(FilePathDataBase.getPrintoutIllustLayoutFilePath(), Encoding.UTF8))
+                {
+                    xtw.Formatting = Formatting.Indented;
+                    myLayoutDataSource.WriteTo(xtw);
+                }
 
 
                 myLayoutDataSource = null;
@@ -45,6 +46,7 @@ namespace Galdelin.Nengajou.ObserverPattern.Observers
             catch (Exception ee)
             {
                 System.Console.WriteLine(ee.ToString());
+                throw;
             }
         }
     }

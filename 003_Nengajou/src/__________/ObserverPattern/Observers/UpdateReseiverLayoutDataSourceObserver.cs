@@ -78,16 +78,17 @@ namespace Galdelin.Nengajou.ObserverPattern.Observers
                 
                 xd.Add(root);
 
-                XmlTextWriter tw = new XmlTextWriter(FilePathDataBase.getReseiverLayoutFilePath(), System.Text.Encoding.UTF8);
-                tw.Formatting = System.Xml.Formatting.Indented;
-                xd.WriteTo(tw);
-
-                tw.Close();
+                using (XmlTextWriter tw = new XmlTextWriter(FilePathDataBase.getReseiverLayoutFilePath(), System.Text.Encoding.UTF8))
+                {
+                    tw.Formatting = System.Xml.Formatting.Indented;
+                    xd.WriteTo(tw);
+                }
                 xd = null;
             }
             catch (Exception e)
             {
                 System.Console.WriteLine(e.ToString());
+                throw;
             }
         }
 

@@ -23,7 +23,7 @@ namespace Galdelin.Nengajou.ObserverPattern.Observers
       }
       catch( Exception a_e )
       {
-        
+        throw;
       }
     }
   }

@@ -35,7 +35,7 @@ namespace Galdelin.Nengajou.ObserverPattern.Observers
       }
       catch( Exception a_e )
       {
-        
+        throw;
       }
     }
   }

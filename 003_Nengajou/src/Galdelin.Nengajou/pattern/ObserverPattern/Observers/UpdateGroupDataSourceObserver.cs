@@ -64,15 +64,17 @@ namespace Galdelin.Nengajou.ObserverPattern.Observers
         }
 
         xDoc.Add( xRootElm );
-        XmlTextWriter w = new XmlTextWriter( FilePathDataBase.getGroupFilePath(), System.Text.Encoding.UTF8 );
-        w.Formatting = Formatting.Indented;
-        xDoc.WriteTo( w );
-        w.Close();
+        using ( XmlTextWriter w = new XmlTextWriter( FilePathDataBase.getGroupFilePath(), System.Text.Encoding.UTF8 ) )
+        {
+          w.Formatting = Formatting.Indented;
+          xDoc.WriteTo( w );
+        }
         xDoc = null;
       }
       catch( Exception a_e )
       {
         Console.WriteLine( a_e.ToString() );
+        throw;
       }
     }
   }

@@ -124,15 +124,17 @@ namespace Galdelin.Nengajou.ObserverPattern.Observers
         }
 
         xDoc.Add( xRootElm );
-        XmlTextWriter w = new XmlTextWriter( FilePathDataBase.getMyPersonalFilePath(), System.Text.Encoding.UTF8 );
-        w.Formatting = Formatting.Indented;
-        xDoc.WriteTo( w );
-        w.Close();
+        using ( XmlTextWriter w = new XmlTextWriter( FilePathDataBase.getMyPersonalFilePath(), System.Text.Encoding.UTF8 ) )
+        {
+          w.Formatting = Formatting.Indented;
+          xDoc.WriteTo( w );
+        }
         xDoc = null;
       }
       catch( Exception a_e )
       {
         Console.WriteLine( a_e.ToString() );
+        throw;
       }
     }
   }

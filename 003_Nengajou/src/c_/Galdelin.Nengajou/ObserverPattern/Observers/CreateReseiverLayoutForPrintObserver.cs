@@ -51,17 +51,17 @@ namespace Galdelin.Nengajou.ObserverPattern.Observers
 
                 doc.Add(rootElement);
 
-                XmlTextWriter xmltw;
-                xmltw = new XmlTextWriter(FilePathDataBase.getPrintoutReseiverLayoutFilePath(), System.Text.Encoding.UTF8);
-                xmltw.Formatting = Formatting.Indented;
-                doc.WriteTo(xmltw);
-                xmltw.Close();
-                xmltw = null;
+                using (XmlTextWriter xmltw = new XmlTextWriter(FilePathDataBase.getPrintoutReseiverLayoutFilePath(), System.Text.Encoding.UTF8))
+                {
+                    xmltw.Formatting = Formatting.Indented;
+                    doc.WriteTo(xmltw);
+                }
 
                 doc = null;
             }
             catch (Exception e) {
                 Console.WriteLine(e.ToString());
+                throw;
             }
         }
 

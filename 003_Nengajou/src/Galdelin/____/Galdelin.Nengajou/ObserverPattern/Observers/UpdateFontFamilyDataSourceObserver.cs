@@ -57,6 +57,7 @@ namespace Galdelin.Nengajou.ObserverPattern.Observers {
                 xDoc = null;
             } catch (Exception ex) {
                 Console.WriteLine(ex.ToString());
+                throw;
             }
         }
     }
