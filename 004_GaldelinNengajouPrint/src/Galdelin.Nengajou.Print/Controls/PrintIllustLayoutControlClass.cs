@@ -76,6 +76,8 @@ namespace Galdelin.Nengajou.Print.Controls
                 }
                 
                 dlg.ShowDialog();
+                dlg.Dispose();
+                pd.Dispose();
             }
             catch (Exception ex)
             {
@@ -118,27 +120,31 @@ namespace Galdelin.Nengajou.Print.Controls
                                 float.Parse(illustModel.Height) + (100)
                             );
 
-                    Image image = Image.FromFile(FilePathDataBase.getIllustDirectoryPath() + @"\" + illustModel.Path);
-
-                    Bitmap bitmap = new Bitmap(image);
-
-                    e.Graphics.DrawImage(image,
-                                float.Parse(illustModel.X) + (int)this.comboBoxMargin.SelectedItem,
-                                float.Parse(illustModel.Y) + (int)this.comboBoxMargin.SelectedItem,
-                                 float.Parse(illustModel.Width),
-                                float.Parse(illustModel.Height));
+                    using (Image image = Image.FromFile(FilePathDataBase.getIllustDirectoryPath() + @"\" + illustModel.Path))
+                    using (Bitmap bitmap = new Bitmap(image))
+                    {
+                        e.Graphics.DrawImage(image,
+                                    float.Parse(illustModel.X) + int.Parse(this.comboBoxMargin.Text),
+                                    float.Parse(illustModel.Y) + int.Parse(this.comboBoxMargin.Text),
+                                     float.Parse(illustModel.Width),
+                                    float.Parse(illustModel.Height));
+                    }
                 }
 
                 foreach (var labelModel in printLabelModelList)
                 {
-                    StringFormat drawFormat = new StringFormat();
-                    e.Graphics.DrawString(labelModel.Value,
-                                new Font(labelModel.FontFamily,
-                                    int.Parse(labelModel.FontSize) + (int)this.comboBoxFontSize.SelectedItem),
-                                ColorExchangeClass.exchangeAsColor(labelModel.FontColor),
-                                float.Parse(labelModel.X) + (int)this.comboBoxMargin.SelectedItem,
-                                float.Parse(labelModel.Y) + (int)this.comboBoxMargin.SelectedItem,
-                                drawFormat);
+                    using (StringFormat drawFormat = new StringFormat())
+                    using (Font font = new Font(labelModel.FontFamily,
+                                    int.Parse(labelModel.FontSize) + int.Parse(this.comboBoxFontSize.Text)))
+                    using (Brush brush = ColorExchangeClass.exchangeAsColor(labelModel.FontColor))
+                    {
+                        e.Graphics.DrawString(labelModel.Value,
+                                    font,
+                                    brush,
+                                    float.Parse(labelModel.X) + int.Parse(this.comboBoxMargin.Text),
+                                    float.Parse(labelModel.Y) + int.Parse(this.comboBoxMargin.Text),
+                                    drawFormat);
+                    }
                 }
 
                 // ページ数繰り返し

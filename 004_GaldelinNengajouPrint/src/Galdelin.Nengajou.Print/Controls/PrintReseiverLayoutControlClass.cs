@@ -75,6 +75,8 @@ namespace Galdelin.Nengajou.Print.Controls
                 }
                 
                 dlg.ShowDialog();
+                dlg.Dispose();
+                pd.Dispose();
             }
             catch (Exception ex)
             {
@@ -101,15 +103,19 @@ namespace Galdelin.Nengajou.Print.Controls
 
                 foreach (var labelModel in printLabelModelList)
                 {
-                    StringFormat drawFormat = new StringFormat();
-                    drawFormat.FormatFlags = StringFormatFlags.DirectionVertical;
-                    e.Graphics.DrawString(labelModel.Value,
-                                new Font(labelModel.FontFamily,
-                                    int.Parse(labelModel.FontSize) + (int)this.comboBoxFontSize.SelectedItem),
-                                ColorExchangeClass.exchangeAsColor(labelModel.FontColor),
-                                float.Parse(labelModel.X) + (int)this.comboBoxMargin.SelectedItem,
-                                float.Parse(labelModel.Y) + (int)this.comboBoxMargin.SelectedItem,
-                                drawFormat);
+                    using (StringFormat drawFormat = new StringFormat())
+                    using (Font font = new Font(labelModel.FontFamily,
+                                    int.Parse(labelModel.FontSize) + int.Parse(this.comboBoxFontSize.Text)))
+                    using (Brush brush = ColorExchangeClass.exchangeAsColor(labelModel.FontColor))
+                    {
+                        drawFormat.FormatFlags = StringFormatFlags.DirectionVertical;
+                        e.Graphics.DrawString(labelModel.Value,
+                                    font,
+                                    brush,
+                                    float.Parse(labelModel.X) + int.Parse(this.comboBoxMargin.Text),
+                                    float.Parse(labelModel.Y) + int.Parse(this.comboBoxMargin.Text),
+                                    drawFormat);
+                    }
                 }
 
                 // ページ数繰り返し
