@@ -19,7 +19,8 @@ namespace Galdelin.Clock.ToyoOn
             this.showNow();
             timer_.Interval = TimeSpan.FromSeconds(1);
             timer_.Tick += (sender, e) => this.showNow();
-            timer_.Start();
+            this.Loaded += (sender, e) => { this.showNow(); timer_.Start(); };
+            this.Unloaded += (sender, e) => timer_.Stop();
         }
 
         private void showNow()
