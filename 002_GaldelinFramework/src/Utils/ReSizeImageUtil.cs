@@ -44,9 +44,6 @@ namespace Galdelin.Framework.Utils
             {
                 throw e;
             }
-            finally
-            {
-            }
         }
 
         /// <summary>
@@ -60,9 +57,9 @@ namespace Galdelin.Framework.Utils
         {
             try
             {
-                var longRatio = (double)width / image.Width;
-                var heighRatio = (double)height / image.Height;
-                var selRatio = longRatio < heighRatio ? longRatio : heighRatio;
+                var widthRatio = (double)width / image.Width;
+                var heightRatio = (double)height / image.Height;
+                var selRatio = widthRatio < heightRatio ? widthRatio : heightRatio;
 
 
                 var myWidth = (int)Math.Ceiling(image.Width * selRatio);
@@ -75,18 +72,15 @@ namespace Galdelin.Framework.Utils
             {
                 throw e;
             }
-            finally
-            {
-            }
         }
 
 
         public static Image reSizeImageMaxLengthLimited(Image image, int width, int height)
         {
 
-            double longRatio = (double)width / image.Width;
-            double heighRatio = (double)height / image.Height;
-            double selRatio = longRatio > heighRatio ? longRatio : heighRatio;
+            double widthRatio = (double)width / image.Width;
+            double heightRatio = (double)height / image.Height;
+            double selRatio = widthRatio > heightRatio ? widthRatio : heightRatio;
 
 
             int myWidth = (int)Math.Floor(image.Width * selRatio);
@@ -94,12 +88,9 @@ namespace Galdelin.Framework.Utils
             int myHeight = (int)Math.Floor(image.Height * selRatio);
 
 
-            Image resizedImage = reSizeImage(image,
+            return reSizeImage(image,
                 myWidth <= 0 ? 1 : myWidth,
                 myHeight <= 0 ? 1 : myHeight);
-
-
-            return resizedImage;
         }
     }
 }
