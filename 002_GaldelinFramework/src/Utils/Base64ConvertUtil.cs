@@ -19,9 +19,7 @@ namespace Galdelin.Framework.Utils
                 fs.Read(bytes, 0, bytes.Length);
                 fs.Close();
 
-                var text = Convert.ToBase64String(bytes);
-
-                return text;
+                return Convert.ToBase64String(bytes);
             }
             catch (Exception e)
             {
@@ -72,9 +70,7 @@ namespace Galdelin.Framework.Utils
                 memoryStream.Write(buffer, 0, buffer.Length);
                 memoryStream.Position = 0;
 
-                Image imageTemp = Image.FromStream(memoryStream, true);
-
-                return imageTemp;
+                return Image.FromStream(memoryStream, true);
             }
             catch (Exception e)
             {
@@ -93,8 +89,7 @@ namespace Galdelin.Framework.Utils
                 if (!File.Exists(path))
                     return "";
 
-                string fname = path;
-                var fstream = new FileStream(fname, FileMode.Open, FileAccess.Read);
+                var fstream = new FileStream(path, FileMode.Open, FileAccess.Read);
                 var binData = new byte[fstream.Length];
                 fstream.Read(binData, 0, binData.Length);
                 fstream.Close();
@@ -120,12 +115,10 @@ namespace Galdelin.Framework.Utils
                 if (img == null)
                     return "";
 
-                var imgConverter = new System.Drawing.ImageConverter();
-                var base64 = (byte[])new System.Drawing.ImageConverter().ConvertTo(img, typeof(byte[]));
+                var bytes = (byte[])new System.Drawing.ImageConverter().ConvertTo(img, typeof(byte[]));
 
                 //文字列にする
-                string tempText = Convert.ToBase64String(base64);
-                return tempText;
+                return Convert.ToBase64String(bytes);
 
             }
             catch (Exception e)
@@ -148,9 +141,7 @@ namespace Galdelin.Framework.Utils
 
             var memorystream = new System.IO.MemoryStream(blob);
 
-            Image newImage = Image.FromStream(memorystream);
-
-            return newImage;
+            return Image.FromStream(memorystream);
         }
     }
 }

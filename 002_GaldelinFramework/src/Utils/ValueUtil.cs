@@ -10,8 +10,7 @@ namespace Galdelin.Framework.Utils
         {
             try
             {
-                var castValue = value.ToString();
-                return castValue;
+                return value.ToString();
             }
             catch (Exception) 
             {
@@ -40,9 +39,7 @@ namespace Galdelin.Framework.Utils
         {
             try
             {
-                var castValue = value.ToString();
-                var castBool = bool.Parse(castValue);
-                return castBool;
+                return bool.Parse(value.ToString());
             }
             catch (Exception)
             {
