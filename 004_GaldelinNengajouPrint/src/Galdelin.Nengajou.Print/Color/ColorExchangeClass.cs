@@ -15,9 +15,7 @@ namespace Galdelin.Nengajou.Print.Color
             int iG = int.Parse(strG, System.Globalization.NumberStyles.HexNumber);
             int iB = int.Parse(strB, System.Globalization.NumberStyles.HexNumber);
 
-            SolidBrush brush = new SolidBrush(System.Drawing.Color.FromArgb(iR, iG, iB));
-
-            return brush;
+            return new SolidBrush(System.Drawing.Color.FromArgb(iR, iG, iB));
         }
     }
 }

@@ -113,15 +113,7 @@ namespace Galdelin.Nengajou.Print.Controls
 
                 foreach (var illustModel in printIllustModelList)
                 {
-                    RectangleF rect1 = new RectangleF(
-                                float.Parse(illustModel.X),
-                                float.Parse(illustModel.Y),
-                                float.Parse(illustModel.Width) + (100),
-                                float.Parse(illustModel.Height) + (100)
-                            );
-
                     using (Image image = Image.FromFile(FilePathDataBase.getIllustDirectoryPath() + @"\" + illustModel.Path))
-                    using (Bitmap bitmap = new Bitmap(image))
                     {
                         e.Graphics.DrawImage(image,
                                     float.Parse(illustModel.X) + int.Parse(this.comboBoxMargin.Text),
