@@ -28,10 +28,10 @@ namespace Galdelin.Nengajou
             mainWindowVM.View = this;
 
             //初期設定
-            (this.DataContext as MainWindowViewModel).initAppDataSourceSetting();
+            mainWindowVM.initAppDataSourceSetting();
 
             //ViewModelの初期化
-            (this.DataContext as MainWindowViewModel).initViewModel();
+            mainWindowVM.initViewModel();
         }
     }
 }

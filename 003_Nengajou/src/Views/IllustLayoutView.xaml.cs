@@ -128,7 +128,7 @@ namespace Galdelin.Nengajou.Views
 
 
 
-        private void comboBoxYearSelection_MouseDown(object sender, EventArgs e)
+        private void comboBoxYearSelection_DropDownOpened(object sender, EventArgs e)
         {
             (DataContext as IllustLayoutViewModel).resetYearSelectionComboBox();
         }
