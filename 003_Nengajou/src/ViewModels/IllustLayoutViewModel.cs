@@ -206,7 +206,7 @@ namespace Galdelin.Nengajou.ViewModels
                 {
                     if (control.Foreground.ToString().Equals(color.Value.ToString()))
                     {
-                        (this.View as IllustLayoutView).comboBoxFontColor.SelectedItem = color.Key.ToString();
+                        (this.View as IllustLayoutView).comboBoxFontColor.SelectedItem = color.Key;
                         break;
                     }
                 }
@@ -636,18 +636,18 @@ namespace Galdelin.Nengajou.ViewModels
         /// <summary>
         /// 選択イラストを指定された倍率で拡大縮小します。
         /// </summary>
-        /// <param name="param">拡大又は縮小する割合</param>
-        public void multiplicationIllustSize(double param)
+        /// <ratio name="ratio">拡大又は縮小する割合</ratio>
+        public void multiplicationIllustSize(double ratio)
         {
             if (this.IllustLayoutInfo.SelectedIllust == null) return;
 
-            double width = this.IllustLayoutInfo.SelectedIllust.Width * param;
-            double height = this.IllustLayoutInfo.SelectedIllust.Height * param;
+            double width = this.IllustLayoutInfo.SelectedIllust.Width * ratio;
+            double height = this.IllustLayoutInfo.SelectedIllust.Height * ratio;
 
             if (30 < width && 30 < height)
             {
-                this.IllustLayoutInfo.SelectedIllust.Width *= param;
-                this.IllustLayoutInfo.SelectedIllust.Height *= param;
+                this.IllustLayoutInfo.SelectedIllust.Width *= ratio;
+                this.IllustLayoutInfo.SelectedIllust.Height *= ratio;
             }
         }
 
@@ -658,18 +658,18 @@ namespace Galdelin.Nengajou.ViewModels
         public void forceReSizeIllust(Image illust)
         {
             if (illust == null) return;
-            double paramW = illust.Source.Width / 390;
-            double paramH = illust.Source.Height / 580;
+            double widthRatio = illust.Source.Width / 390;
+            double heightRatio = illust.Source.Height / 580;
 
-            if (paramW >= paramH && paramW > 1)
+            if (widthRatio >= heightRatio && widthRatio > 1)
             {
-                illust.Width = illust.Source.Width / (paramW + 0.1);
-                illust.Height = illust.Source.Height / (paramW + 0.1);
+                illust.Width = illust.Source.Width / (widthRatio + 0.1);
+                illust.Height = illust.Source.Height / (widthRatio + 0.1);
             }
-            else if (paramH > paramW && paramH > 1)
+            else if (heightRatio > widthRatio && heightRatio > 1)
             {
-                illust.Width = illust.Source.Width / (paramH + 0.1);
-                illust.Height = illust.Source.Height / (paramH + 0.1);
+                illust.Width = illust.Source.Width / (heightRatio + 0.1);
+                illust.Height = illust.Source.Height / (heightRatio + 0.1);
             }
             else
             {
@@ -733,7 +733,7 @@ namespace Galdelin.Nengajou.ViewModels
         /// </summary>
         public void onClickedButtonIllustPath()
         {
-            string tmp = Directory.GetCurrentDirectory();
+            string currentDirectory = Directory.GetCurrentDirectory();
 
             try
             {
@@ -749,13 +749,13 @@ namespace Galdelin.Nengajou.ViewModels
                     if (IllustLayoutInfo.SelectedIllust == null) return;
 
                     //ファイルをコピーする
-                    string skPath = ofd.FileName;
-                    string nePath = FilePathDataBase.getIllustDirectoryPath() + "\\" + ofd.SafeFileName;
+                    string sourcePath = ofd.FileName;
+                    string destinationPath = FilePathDataBase.getIllustDirectoryPath() + "\\" + ofd.SafeFileName;
 
-                    if (!skPath.Equals(nePath, StringComparison.OrdinalIgnoreCase))
-                        File.Copy(skPath, nePath, true);
+                    if (!sourcePath.Equals(destinationPath, StringComparison.OrdinalIgnoreCase))
+                        File.Copy(sourcePath, destinationPath, true);
                     IllustLayoutInfo.SelectedIllust.Source =
-                        new BitmapImage(new Uri(nePath));
+                        new BitmapImage(new Uri(destinationPath));
 
                     this.forceReSizeIllust(IllustLayoutInfo.SelectedIllust);
                 }
@@ -767,7 +767,7 @@ namespace Galdelin.Nengajou.ViewModels
             }
             finally
             {
-                Directory.SetCurrentDirectory(tmp);
+                Directory.SetCurrentDirectory(currentDirectory);
             }
         }
 

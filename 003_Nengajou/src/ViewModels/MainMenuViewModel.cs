@@ -49,7 +49,6 @@ namespace Galdelin.Nengajou.ViewModels
                     {
                         ReseiverLayoutItemView listviewitem = selectedItem as ReseiverLayoutItemView;
                         LayoutItemViewModel itemvm = listviewitem?.DataContext as LayoutItemViewModel;
-                        ReseiverLayoutView reseiverLayoutView = reseiverLayoutVM.View as ReseiverLayoutView;
 
                         if(itemvm == null || null == itemvm.LayoutElement  )
                         {
@@ -114,7 +113,6 @@ namespace Galdelin.Nengajou.ViewModels
                     {
                         ReseiverLayoutItemView listviewitem = selectedItem as ReseiverLayoutItemView;
                         LayoutItemViewModel itemvm = listviewitem?.DataContext as LayoutItemViewModel;
-                        IllustLayoutView illustLayoutview = illustLayoutVM.View as IllustLayoutView;
 
                         if (itemvm == null || null == itemvm.LayoutElement)
                         {

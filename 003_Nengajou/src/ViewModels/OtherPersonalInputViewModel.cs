@@ -36,8 +36,8 @@ namespace Galdelin.Nengajou.ViewModels
             // NPFポップアップのセットアップ
             if (0 == myView.listBoxNPFInnerPopup.Items.Count)
             {
-                var tmp = new List<string>();
-                tmp.AddRange(new string[]{
+                var namePostfixes = new List<string>();
+                namePostfixes.AddRange(new string[]{
                     "",
                     "様",
                     "様方",
@@ -51,7 +51,7 @@ namespace Galdelin.Nengajou.ViewModels
                     "へ"
                 });
                  
-                foreach (var i in tmp){
+                foreach (var i in namePostfixes){
                     myView.listBoxNPFInnerPopup.Items.Add(i);
                 }
             }
@@ -59,11 +59,11 @@ namespace Galdelin.Nengajou.ViewModels
 
         #region data-binded contents
 
-        private OtherPersonalInfoContentModel ec;
+        private OtherPersonalInfoContentModel otherPersonalContentInfo_;
         public OtherPersonalInfoContentModel OtherPersonalContentInfo
         {
-            get { return this.ec; }
-            set { this.ec = value; }
+            get { return this.otherPersonalContentInfo_; }
+            set { this.otherPersonalContentInfo_ = value; }
         }
 
         #endregion
@@ -101,9 +101,9 @@ namespace Galdelin.Nengajou.ViewModels
                 s.addObserver(o);
                 s.doMyRole();
 
-                var views_vm = ViewModelManager.getInstance()["PrimaryMenuViewModel"]
+                var primaryMenuViewModel = ViewModelManager.getInstance()["PrimaryMenuViewModel"]
                     as PrimaryMenuViewModel;
-                views_vm.onOtherPersonalMenuClicked();
+                primaryMenuViewModel.onOtherPersonalMenuClicked();
             }
             catch (Exception e)
             {
@@ -328,8 +328,7 @@ namespace Galdelin.Nengajou.ViewModels
                 var myView = this.View as OtherPersonalInputView;
                 var s = new GetReseiverLayoutInfoSubject();
                 s.doMyRole();
-                var layoutNode = s.LayoutElements;
-                foreach (XElement node in layoutNode)
+                foreach (XElement node in s.LayoutElements)
                 {
                     if (
                         (m.SelectedItem.ToString().Equals(

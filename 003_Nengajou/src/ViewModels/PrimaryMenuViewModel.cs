@@ -169,8 +169,8 @@ namespace Galdelin.Nengajou.ViewModels
                 using (var pt = new PrepareThreadUtil())
                 {
                     GetGroupInfoSubject getGroupInfoSubject = new GetGroupInfoSubject();
-                    ReflectUIPrimaryListViewAsGroupObserver groupInputObserver = new ReflectUIPrimaryListViewAsGroupObserver();
-                    getGroupInfoSubject.addObserver(groupInputObserver);
+                    ReflectUIPrimaryListViewAsGroupObserver groupObserver = new ReflectUIPrimaryListViewAsGroupObserver();
+                    getGroupInfoSubject.addObserver(groupObserver);
                     pt.prepare("Thread:GetGroupInfos", getGroupInfoSubject.doMyRole);
                     pt.threadStart();
                 }
@@ -209,8 +209,8 @@ namespace Galdelin.Nengajou.ViewModels
                 using (var pt = new PrepareThreadUtil())
                 {
                     GetYearInfoSubject getYearInfoSubject = new GetYearInfoSubject();
-                    ReflectUIPrimaryListViewAsYearObserver groupInputObserver = new ReflectUIPrimaryListViewAsYearObserver();
-                    getYearInfoSubject.addObserver(groupInputObserver);
+                    ReflectUIPrimaryListViewAsYearObserver yearObserver = new ReflectUIPrimaryListViewAsYearObserver();
+                    getYearInfoSubject.addObserver(yearObserver);
                     pt.prepare("Thread:GetYearInfos", getYearInfoSubject.doMyRole);
                     pt.threadStart();
                 }
@@ -249,8 +249,8 @@ namespace Galdelin.Nengajou.ViewModels
                 using (var pt = new PrepareThreadUtil())
                 {
                     GetFontFamilyInfoSubject getFontFamilyInfoSubject = new GetFontFamilyInfoSubject();
-                    ReflectUIPrimaryListViewAsFontFamilyObserver groupInputObserver = new ReflectUIPrimaryListViewAsFontFamilyObserver();
-                    getFontFamilyInfoSubject.addObserver(groupInputObserver);
+                    ReflectUIPrimaryListViewAsFontFamilyObserver fontFamilyObserver = new ReflectUIPrimaryListViewAsFontFamilyObserver();
+                    getFontFamilyInfoSubject.addObserver(fontFamilyObserver);
                     pt.prepare("Thread:GetFontFamilyInfos", getFontFamilyInfoSubject.doMyRole);
                     pt.threadStart();
                 }

@@ -64,8 +64,6 @@ namespace Galdelin.Nengajou.ViewModels
             if (ReseiverLayoutInfo.LabelDictionary == null) {
                 ReseiverLayoutInfo.LabelDictionary = new Dictionary<string, Label>();
                 
-                var v = this.View as ReseiverLayoutView;
-
                 this.initFontSizeComboBox();
                 this.initFontFamilyComboBox();
                 this.initFontColorComboBox();
@@ -126,7 +124,7 @@ namespace Galdelin.Nengajou.ViewModels
                 (this.View as ReseiverLayoutView).comboBoxFontSize.SelectedItem = int.Parse(control.FontSize.ToString());
                 foreach (KeyValuePair<string, Brush> p in ColorDictionary) {
                     if (control.Foreground.ToString().Equals(p.Value.ToString())) {
-                        (this.View as ReseiverLayoutView).comboBoxFontColor.SelectedItem = p.Key.ToString();
+                        (this.View as ReseiverLayoutView).comboBoxFontColor.SelectedItem = p.Key;
                         break;
                     }
                 }
@@ -137,7 +135,6 @@ namespace Galdelin.Nengajou.ViewModels
         }
 
         public void onFontSizeComboBoxSelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e) {
-            var v = (ReseiverLayoutView)ViewModelManager.getInstance()["ReseiverLayoutViewModel"].View;
             if (ReseiverLayoutInfo.SelectedLabel != null && (sender as System.Windows.Controls.Primitives.Selector).SelectedItem != null) {
                 ReseiverLayoutInfo.SelectedLabel.FontSize = double.Parse((sender as System.Windows.Controls.Primitives.Selector).SelectedItem.ToString());
             }
@@ -159,14 +156,12 @@ namespace Galdelin.Nengajou.ViewModels
         }
 
         public void onFontFamilyComboBoxSelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e) {
-            var v = (ReseiverLayoutView)ViewModelManager.getInstance()["ReseiverLayoutViewModel"].View;
             if (ReseiverLayoutInfo.SelectedLabel != null && (sender as System.Windows.Controls.Primitives.Selector).SelectedItem != null) {
                 ReseiverLayoutInfo.SelectedLabel.FontFamily = new FontFamily((sender as System.Windows.Controls.Primitives.Selector).SelectedItem.ToString());
             }
         }
 
         public void onFontColorComboBoxSelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e) {
-            var v = (ReseiverLayoutView)ViewModelManager.getInstance()["ReseiverLayoutViewModel"].View;
             if (ReseiverLayoutInfo.SelectedLabel != null && (sender as System.Windows.Controls.Primitives.Selector).SelectedItem != null) {
                 ReseiverLayoutInfo.SelectedLabel.Foreground = ColorDictionary[(sender as System.Windows.Controls.Primitives.Selector).SelectedItem.ToString()];
             }
