@@ -7,10 +7,10 @@ namespace Galdelin.Nengajou.Models.DataBases
 	{
 		public static readonly String NengajouGaldelinRootDirectory = "\\NengajouGaldelin";
 		public static readonly String NengajouGaldelinInfoDirectory = "\\INFO";
-		public static readonly String NengajouGaldelinLayoutDictionary = "\\LAYOUT_INFO";
+		public static readonly String NengajouGaldelinLayoutDirectory = "\\LAYOUT_INFO";
 		public static readonly String NengajouGaldelinReseiverDirectory = "RESEIVER";
-		public static readonly String NengajouGaldelinIllustDictionary = "\\ILLUST";
-		public static readonly String NengajouGaldelinPrintoutInfoDictionary = "\\PRINTOUT_INFO";
+		public static readonly String NengajouGaldelinIllustDirectory = "\\ILLUST";
+		public static readonly String NengajouGaldelinPrintoutInfoDirectory = "\\PRINTOUT_INFO";
 
 		public static readonly String MyPersonalInfoFile    = "\\MY_PERSONAL_INFO.xml";
 		public static readonly String OtherPersonalInfoFile = "\\OTHER_PERSONAL_INFO.xml";
@@ -32,14 +32,14 @@ namespace Galdelin.Nengajou.Models.DataBases
 			return GaldelinDirectory.getGaldelinsCommonDirectory() + NengajouGaldelinRootDirectory + NengajouGaldelinInfoDirectory;}
 
 		public static String getLayoutInfoDirectory(){
-			return GaldelinDirectory.getGaldelinsCommonDirectory() + NengajouGaldelinRootDirectory + NengajouGaldelinLayoutDictionary;}
+			return GaldelinDirectory.getGaldelinsCommonDirectory() + NengajouGaldelinRootDirectory + NengajouGaldelinLayoutDirectory;}
 
 		public static String getPrintLayoutDirectory(){
-			return GaldelinDirectory.getGaldelinsCommonDirectory() + NengajouGaldelinRootDirectory + NengajouGaldelinPrintoutInfoDictionary;
+			return GaldelinDirectory.getGaldelinsCommonDirectory() + NengajouGaldelinRootDirectory + NengajouGaldelinPrintoutInfoDirectory;
 		}
 
 		public static String getIllustDirectoryPath(){
-			return GaldelinDirectory.getGaldelinsCommonDirectory() + NengajouGaldelinRootDirectory + NengajouGaldelinIllustDictionary;}
+			return GaldelinDirectory.getGaldelinsCommonDirectory() + NengajouGaldelinRootDirectory + NengajouGaldelinIllustDirectory;}
 
 		/// <summary>
 		/// 自分のPersonalInfoのPath
@@ -78,7 +78,7 @@ namespace Galdelin.Nengajou.Models.DataBases
 		}
 
 		public static String getIllustFileFilePath(){
-			return GaldelinDirectory.getGaldelinsCommonDirectory() + NengajouGaldelinRootDirectory + NengajouGaldelinIllustDictionary + IllustFile;
+			return GaldelinDirectory.getGaldelinsCommonDirectory() + NengajouGaldelinRootDirectory + NengajouGaldelinIllustDirectory + IllustFile;
 		}
 
 		/// <summary>
@@ -86,28 +86,27 @@ namespace Galdelin.Nengajou.Models.DataBases
 		/// </summary>
 		/// <returns>The reseiver layout file path.</returns>
 		public static String getReseiverLayoutFilePath(){
-			return GaldelinDirectory.getGaldelinsCommonDirectory() + NengajouGaldelinRootDirectory + NengajouGaldelinLayoutDictionary + 
+			return GaldelinDirectory.getGaldelinsCommonDirectory() + NengajouGaldelinRootDirectory + NengajouGaldelinLayoutDirectory + 
 				ReseiverLayoutFile;
 		}
 
 		public static String getIllustLayoutFilePath(){
-			return GaldelinDirectory.getGaldelinsCommonDirectory() + NengajouGaldelinRootDirectory + NengajouGaldelinLayoutDictionary + 
+			return GaldelinDirectory.getGaldelinsCommonDirectory() + NengajouGaldelinRootDirectory + NengajouGaldelinLayoutDirectory + 
 				IllustLayoutFile;
 		}
 
 		public static String getPrintoutReseiverLayoutFilePath(){
-			return GaldelinDirectory.getGaldelinsCommonDirectory() + NengajouGaldelinRootDirectory + NengajouGaldelinPrintoutInfoDictionary + 
+			return GaldelinDirectory.getGaldelinsCommonDirectory() + NengajouGaldelinRootDirectory + NengajouGaldelinPrintoutInfoDirectory + 
 				PrintoutReseiverLayoutFile;
 		}
 
 		public static String getPrintoutIllustLayoutFilePath(){
-			return GaldelinDirectory.getGaldelinsCommonDirectory() + NengajouGaldelinRootDirectory + NengajouGaldelinPrintoutInfoDictionary + 
+			return GaldelinDirectory.getGaldelinsCommonDirectory() + NengajouGaldelinRootDirectory + NengajouGaldelinPrintoutInfoDirectory + 
 				PrintoutIllustLayoutFile;
 		}
 
 		public static String getDeskTop(){
-			String deskTop = System.Environment.GetFolderPath(System.Environment.SpecialFolder.DesktopDirectory) + "\\TEST.xml";
-			return deskTop;
+			return System.Environment.GetFolderPath(System.Environment.SpecialFolder.DesktopDirectory) + "\\TEST.xml";
 		}
 	}
 }

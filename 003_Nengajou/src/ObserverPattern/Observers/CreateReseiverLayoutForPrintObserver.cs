@@ -23,8 +23,7 @@ namespace Galdelin.Nengajou.ObserverPattern.Observers
                 var infoList = subj.models["infoList"] as List<IContentModel>;
 
                 var reseiverLayoutEleDic = new Dictionary<string, XElement>();
-                foreach (var e in subj.reseiverLayoutElements) {
-                    var ele = e as XElement;
+                foreach (var ele in subj.reseiverLayoutElements) {
                     reseiverLayoutEleDic.Add(ele.Element(ReseiverLayoutInfoTable.Id).Value, ele);
                 }
 

@@ -32,30 +32,30 @@ namespace Galdelin.Nengajou.ObserverPattern.Observers
                 LayoutListView layoutListView =
                     (layoutListViewModel.View as LayoutListView);
 
-                List<ReseiverLayoutItemView> iillustItemViewList = new List<ReseiverLayoutItemView>();
+                List<ReseiverLayoutItemView> illustItemViewList = new List<ReseiverLayoutItemView>();
 
                 foreach (XElement xelem in subject.LayoutElements)
                 {
-                    ReseiverLayoutItemView iillustItemView = new ReseiverLayoutItemView();
+                    ReseiverLayoutItemView illustItemView = new ReseiverLayoutItemView();
 
                     LayoutItemViewModel layoutItemVM = new LayoutItemViewModel();
-                    iillustItemView.DataContext = layoutItemVM;
+                    illustItemView.DataContext = layoutItemVM;
 
                     layoutItemVM.Id = xelem.Element("ID").Value;
                     layoutItemVM.LayoutName = xelem.Element("NAME").Value;
                     layoutItemVM.LayoutElement = xelem;
 
-                    iillustItemViewList.Add(iillustItemView);
+                    illustItemViewList.Add(illustItemView);
                 }
 
                 //一番最後に空白を挿入する
-                iillustItemViewList.Add(new ReseiverLayoutItemView());
+                illustItemViewList.Add(new ReseiverLayoutItemView());
 
                 //ListBoxにレイアウト情報を反映
                 layoutListView.listBox1.ItemsSource = null;
                 layoutListView.listBox1.Items.Clear();
 
-                layoutListView.listBox1.ItemsSource = iillustItemViewList;
+                layoutListView.listBox1.ItemsSource = illustItemViewList;
             }
             catch (Exception ex)
             {

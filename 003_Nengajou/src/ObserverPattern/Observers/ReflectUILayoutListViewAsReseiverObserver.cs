@@ -21,8 +21,8 @@ namespace Galdelin.Nengajou.ObserverPattern.Observers
 				GetReseiverLayoutInfoSubject subObj = (GetReseiverLayoutInfoSubject)aSubject;
 				
 				Dictionary<String, AViewModel> dic = ViewModelManager.getInstance ();
-				LayoutListViewModel m_ref = (dic ["LayoutListViewModel"] as LayoutListViewModel);
-				LayoutListView layoutListView = (m_ref.View as LayoutListView);
+				LayoutListViewModel layoutListViewModel = (dic ["LayoutListViewModel"] as LayoutListViewModel);
+				LayoutListView layoutListView = (layoutListViewModel.View as LayoutListView);
 				List<ReseiverLayoutItemView> list = new List<ReseiverLayoutItemView>();
 
 				foreach(XElement element in subObj.LayoutElements){

@@ -53,15 +53,15 @@ namespace Galdelin.Nengajou.ObserverPattern.Observers
                 //追加処理
                 if (String.IsNullOrEmpty(model.Id))
                 {
-                    XElement postInfo = new XElement(ReseiverLayoutInfoTable.DataTableName);
-                    postInfo.Add(new XElement(ReseiverLayoutInfoTable.Id, max + 1));
-                    postInfo.Add(new XElement(ReseiverLayoutInfoTable.Name, model.LayoutName));
+                    XElement layoutElem = new XElement(ReseiverLayoutInfoTable.DataTableName);
+                    layoutElem.Add(new XElement(ReseiverLayoutInfoTable.Id, max + 1));
+                    layoutElem.Add(new XElement(ReseiverLayoutInfoTable.Name, model.LayoutName));
 
                     //ラベルレイアウト情報
                     foreach (KeyValuePair<String, Label> item in model.LabelDictionary)
                     {
                         var label = item.Value;
-                        postInfo.Add(new XElement(ReseiverLayoutInfoTable.label,
+                        layoutElem.Add(new XElement(ReseiverLayoutInfoTable.label,
                                     new XElement(ReseiverLayoutInfoTable.label_Name,label.Name),
                                     new XElement(ReseiverLayoutInfoTable.label_FontSize,label.FontSize.ToString()),
                                     new XElement(ReseiverLayoutInfoTable.label_FontFamily,label.FontFamily.ToString()),
@@ -73,7 +73,7 @@ namespace Galdelin.Nengajou.ObserverPattern.Observers
                                     ));
                     }
 
-                    root.Add(postInfo);
+                    root.Add(layoutElem);
                 }
                 
                 xd.Add(root);

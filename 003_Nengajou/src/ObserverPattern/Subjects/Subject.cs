@@ -4,14 +4,14 @@ using System.Collections.Generic;
 using Galdelin.Framework.ViewModels;
 using Galdelin.Nengajou.Models.Contents;
 
-using obSubAViewModel = Galdelin.Framework.ObserverPattern.Subjects.ASubject;
+using Galdelin.Framework.ObserverPattern.Subjects;
 
 namespace Galdelin.Nengajou.ObserverPattern.Subjects
 {
     /// <summary>
     /// Subject
     /// </summary>
-    public class Subject : obSubAViewModel
+    public class Subject : ASubject
     {
         #region プロパティ
 
